@@ -1,4 +1,5 @@
 using System;
+using net.gartaren.BmCom;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
@@ -282,12 +283,6 @@ namespace BmCom
                         if (!GetParameterSetVersion3())
                             if (!GetParameterSetVersion2())
                                 GetParameterSetVersion1();
-
-            // postaviti vrijednosti za encoding
-            DataCollectionFileEncoding1 = "utf-8";
-            // Both encodings are always set to "utf-8" here, whatever the file held or the class
-            // default says. A value saved in the file does not survive a restart.
-            DataCollectionFileEncoding2 = "utf-8";
 
             // postavi jezik tekstova u programima
             Program.CultureNew = Culture;

@@ -1,3 +1,4 @@
+using TelmeTec;
 using System.IO.Ports;
 using System;
 
@@ -25,7 +26,7 @@ namespace BmCom
     /// Fail is -1, which leaves Listening = 0, Sending = 1, Idle = 2.
     /// </summary>
     public enum SerialPortStatus { Fail = -1, Listening, Sending, Idle }
-    public enum BloodMixer { None = -1, BM330, BM330_1, BM550 }
+    public enum BloodMixer { None = -1, BM330, BM330_1, BM550, BM550_1 }
     public enum DONATION_PROGRESSMODE { IDLE, DISINFECTION, SCAN, SCAN_BEFORE, START, TARE, DONATE, PAUSE, COMPLETE, SCAN_AFTER, STORE, FINALIZE, UNKNOWN }
     public enum SendStatus { Fail=-1,NotDefined,BM330_OK,BM330_NEW_OK}
     public enum FileActions { Append, Move }

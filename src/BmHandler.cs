@@ -1,3 +1,4 @@
+using TelmeTec;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -1300,7 +1301,7 @@ namespace BmCom
 
         /// <summary>
         /// Serves one firmware block on request. An unknown type is answered with a Fail status and
-        /// no data. A null block from getBlock is answered with nothing at all.
+        /// one zero byte. A null block from getBlock is answered with nothing at all.
         /// </summary>
         private void SendFirmwareBM550(COM_FTYPE type, ushort block)
         {
@@ -1308,9 +1309,7 @@ namespace BmCom
             if (_firmwareFile == null)
             {
                 Program._mainForm.BeginInvoke(Program._mainForm.m_DelegateCommandLineFeedback, string.Format("Rejected {0}, block {1} (no such file)\r\n", type.ToString(), block.ToString()), false);
-                // datacount is 0, so only the command byte and checksum go out; the one-byte array
-                // is never written.
-                SendPacket((byte)STSChars.Fail, new byte[1] { (byte)(0) }, 0);
+                SendPacket((byte)STSChars.Fail, new byte[1] { (byte)(0) }, 1);
                 return;
             }
             ByteData _data = _firmwareFile.getBlock(type,block);

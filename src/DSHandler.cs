@@ -1,4 +1,5 @@
 using System;
+using net.gartaren.BmCom;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
@@ -534,7 +535,7 @@ namespace BmCom
           // Only the number of characters between the quotes is kept, not the characters
           // themselves. On output they are written back as that many "*" characters.
           rvRow.RelevantCount = arData[1].Length;
-          rvRow.StartIndex = Convert.ToInt32(arData[2].Remove(0, 1));
+          rvRow.StartIndex = Convert.ToInt32(arData[2]);
           rvRow.Explain = String.Format("{0}: {1} {2}: {3}",
                                         CurrentCulture._Sentences.DSHandler_RelativeValidator_IdenticalCharacters,
                                         rvRow.RelevantCount.ToString(),

@@ -1,4 +1,5 @@
 using System;
+using net.gartaren.BmCom;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -177,9 +178,9 @@ namespace BmCom
                 {
                     Int32 RelevantCount  = Convert.ToInt32(tbInput2.Text);
                     List<DataSetBm.RelativeValidatorRow> _rows = DataSetBm1.RelativeValidator.Where(m => m.StartIndex == StartIndex && m.RelevantCount == RelevantCount).ToList();
-                    // Unlike the absolute branch, RelevantCount has no lower bound here, so zero
-                    // or a negative count passes; only values of 18 and above are refused.
-                    if (StartIndex > 0 && StartIndex < 18 && RelevantCount < 18)
+                    // Like the absolute branch, at least one character is required and values of
+                    // 18 and above are refused.
+                    if (StartIndex > 0 && StartIndex < 18 && RelevantCount > 0 && RelevantCount < 18)
                     {
                         if (EditObj != null)
                         {

@@ -1,4 +1,5 @@
 using System;
+using net.gartaren.BmCom;
 using System.Windows.Forms;
 using System.Data;
 using System.Linq;

@@ -1,4 +1,5 @@
 using System;
+using net.gartaren.BmCom;
 using System.Windows.Forms;
 using System.IO;
 
@@ -39,6 +40,7 @@ namespace BmCom
 		private System.Windows.Forms.TabPage tabAdvanced;
 		private System.Windows.Forms.Label labelEditMapping;
 		private System.Windows.Forms.Button btnEditMapping;
+		private System.Windows.Forms.Button btnConfigRealTime;
 		private System.Windows.Forms.Panel panelFirmware;
 		private System.Windows.Forms.CheckBox cbFirmwareEnable;
 		private System.Windows.Forms.ComboBox cbLanguage;
@@ -144,6 +146,7 @@ namespace BmCom
 
 			labelEditMapping.Text = CurrentCulture._Sentences.FormPreferences_labelEditMapping;
 			btnEditMapping.Text = CurrentCulture._Sentences.General_Edit;
+			btnConfigRealTime.Text = CurrentCulture._Sentences.FormPreferences_btnConfigRealTime;
 
 			tabDataCollection.Text = CurrentCulture._Sentences.FormPreferences_tabDataCollection;
 			tabConfiguration.Text = CurrentCulture._Sentences.FormPreferences_tabConfiguration;
@@ -613,6 +616,7 @@ namespace BmCom
 			this.labelLanguage = new System.Windows.Forms.Label();
 			this.labelEditMapping = new System.Windows.Forms.Label();
 			this.btnEditMapping = new System.Windows.Forms.Button();
+			this.btnConfigRealTime = new System.Windows.Forms.Button();
 			this.splitContainer1 = new System.Windows.Forms.SplitContainer();
 			this.pictureBox1 = new System.Windows.Forms.PictureBox();
 			this.splitContainer2 = new System.Windows.Forms.SplitContainer();
@@ -1005,6 +1009,7 @@ namespace BmCom
 			this.tabAdvanced.Controls.Add(this.labelLanguage);
 			this.tabAdvanced.Controls.Add(this.labelEditMapping);
 			this.tabAdvanced.Controls.Add(this.btnEditMapping);
+			this.tabAdvanced.Controls.Add(this.btnConfigRealTime);
 			this.tabAdvanced.Location = new System.Drawing.Point(4, 22);
 			this.tabAdvanced.Name = "tabAdvanced";
 			this.tabAdvanced.Size = new System.Drawing.Size(531, 356);
@@ -1081,6 +1086,17 @@ namespace BmCom
 			this.btnEditMapping.Text = "Edit";
 			this.btnEditMapping.UseVisualStyleBackColor = true;
 			this.btnEditMapping.Click += new System.EventHandler(this.button1_Click);
+			// 
+			// btnConfigRealTime
+			// 
+			this.btnConfigRealTime.AutoSize = true;
+			this.btnConfigRealTime.Location = new System.Drawing.Point(3, 210);
+			this.btnConfigRealTime.Name = "btnConfigRealTime";
+			this.btnConfigRealTime.Size = new System.Drawing.Size(171, 23);
+			this.btnConfigRealTime.TabIndex = 7;
+			this.btnConfigRealTime.Text = "Arrange real-time monitor...";
+			this.btnConfigRealTime.UseVisualStyleBackColor = true;
+			this.btnConfigRealTime.Click += new System.EventHandler(this.btnConfigRealTime_Click_1);
 			// 
 			// splitContainer1
 			// 

@@ -1,4 +1,5 @@
 using System;
+using net.gartaren.BmCom;
 using System.Linq;
 using System.Collections.Generic;
 using System.Text;

@@ -1,3 +1,4 @@
+using TelmeTec;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -211,9 +212,9 @@ namespace BmCom
             // SHD+INVSHD+LENH+LENL+CMD+Data(N)+ACK+CRC
             ackPacket[0] = CtrlChars.SOH;
             ackPacket[1] = CtrlChars.SOHINV;
-            // The length counts the command and data only, not the ACK byte.
-            ackPacket[2] = (byte)(((_data.Length + 1) >> 8) & 0xFF);
-            ackPacket[3] = (byte)((_data.Length + 1) & 0xFF);
+            // The length counts the command, the data and the ACK byte.
+            ackPacket[2] = (byte)(((_data.Length + 2) >> 8) & 0xFF);
+            ackPacket[3] = (byte)((_data.Length + 2) & 0xFF);
             ackPacket[4] = _cmd;
             for (i = 0; i < _data.Length; i++) { ackPacket[5 + i] = _data[i]; checkSum += _data[i]; }
             checkSum += CtrlChars.ACK;

@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using BmCom;
+using net.gartaren.BmCom;
 
 namespace TelmeTec
 {
@@ -36,9 +38,6 @@ namespace TelmeTec
 		public FormRealTimeViewer(RealTimeStatus _RealTimeStatus, bool Admin)
 		{
 			InitializeComponent();
-			// The displayed state is filled in before the identity is stored. The static captions
-			// below are set after updateStatus, so they replace the "Status" text it just wrote.
-			updateStatus(_RealTimeStatus);
 			this._MixerIdentity = _RealTimeStatus.MixerIdentity;
 
 			labelVol.Text = CurrentCulture._Sentences.FormRealTimeViewer_labelVol;
@@ -46,6 +45,9 @@ namespace TelmeTec
 			labelFlow.Text = CurrentCulture._Sentences.FormRealTimeViewer_labelFlow;
 			labelTime.Text = CurrentCulture._Sentences.FormRealTimeViewer_labelTime;
 			labelStatus.Text = CurrentCulture._Sentences.FormRealTimeViewer_labelStatus;
+			// The displayed state is filled in after the static captions, so the mode replaces
+			// the "Status" caption at once.
+			updateStatus(_RealTimeStatus);
 
 
 			// Dragging and the Close menu are only wired for admins. The form's own mouse handlers
@@ -449,7 +451,7 @@ namespace TelmeTec
             // 
             // deleteToolStripMenuItem
             // 
-            this.deleteToolStripMenuItem.Image = global::TelmeTec.Properties.Resources.Delete_32;
+            this.deleteToolStripMenuItem.Image = global::BmCom.Properties.Resources.Delete_32;
             this.deleteToolStripMenuItem.Name = "deleteToolStripMenuItem";
             this.deleteToolStripMenuItem.Size = new System.Drawing.Size(103, 22);
             this.deleteToolStripMenuItem.Text = "Close";

@@ -1,3 +1,5 @@
+using BmCom;
+
 namespace TelmeTec
 {
 	public class RealTimeStatus
