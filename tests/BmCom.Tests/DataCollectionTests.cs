@@ -1,0 +1,70 @@
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+namespace BmCom.Tests
+{
+    [Collection("App")]
+    public class DataCollectionTests
+    {
+        private static ListView Records(FormMain f)
+        {
+            return f.Controls.Find("lvRecords", true).OfType<ListView>().Single();
+        }
+
+        [Fact]
+        public void SerialRecordsAreLoggedAcknowledgedAndShown()
+        {
+            FormMain f = App.Start();
+            try
+            {
+                using (Mixer m1 = new Mixer(1))
+                using (Mixer m2 = new Mixer(2))
+                {
+                    App.Pump(() => false, 1500);
+                    // BM330 'A': byte 142 is 'Ä' in Charset.txt.
+                    byte[] a = App.Cat(App.Name("MIX330"), Encoding.ASCII.GetBytes("rec "), new byte[] { 142 }, Encoding.ASCII.GetBytes("\r\n"));
+                    m1.Send((byte)'A', a);
+                    Assert.Equal(App.Cat(new byte[] { (byte)'A' }, App.Name("MIX330"), new byte[] { 0x06 }), m1.ReadFrame());
+                    // BM330 1.0 'B' on the second port.
+                    m2.Send((byte)'B', App.Cat(App.Name("MIX3301"), Encoding.GetEncoding("iso-8859-1").GetBytes("B rec ü\r\n")));
+                    Assert.Equal(App.Cat(new byte[] { (byte)'B' }, App.Name("MIX3301"), new byte[] { 0x06 }), m2.ReadFrame());
+                    // A repeat is acknowledged but not logged twice.
+                    m1.Send((byte)'A', a);
+                    Assert.NotNull(m1.ReadFrame());
+                }
+                Assert.Equal("rec Ä\r\n", File.ReadAllText(App.Dir + "/logs/MIX330.bcd", Encoding.GetEncoding("iso-8859-1")));
+                Assert.Equal("B rec ü\r\n", File.ReadAllText(App.Dir + "/logs/MIX3301.bcd", Encoding.GetEncoding("iso-8859-1")));
+                Assert.True(App.Pump(() => Records(f).Items.Count == 3));
+                Assert.Equal("MIX330", Records(f).Items[0].SubItems[1].Text);
+            }
+            finally { App.Stop(f); }
+        }
+
+        [Fact]
+        public void Bm550RecordOverUdpIsLoggedOnceAndAcknowledged()
+        {
+            FormMain f = App.Start();
+            try
+            {
+                using (Mixer m = new Mixer())
+                {
+                    App.Pump(() => false, 1000);
+                    byte[] rec = App.Cat(App.Name("MIX550"), new byte[] { 7, 0, 0, 0 }, Encoding.UTF8.GetBytes("550 rec ü\r\n"));
+                    m.Send((byte)'F', rec);
+                    // The ACK is read by its length: the ACK byte must be counted in it.
+                    Assert.Equal(App.Cat(new byte[] { (byte)'F' }, App.Name("MIX550"), new byte[] { 0x06 }), m.ReadFrame());
+                    m.Send((byte)'F', rec);
+                    Assert.NotNull(m.ReadFrame());
+                    rec[8] = 8;
+                    m.Send((byte)'F', rec);
+                    Assert.NotNull(m.ReadFrame());
+                }
+                Assert.Equal("550 rec ü\r\n550 rec ü\r\n", File.ReadAllText(App.Dir + "/logs/MIX550.bce", Encoding.UTF8));
+            }
+            finally { App.Stop(f); }
+        }
+    }
+}
