@@ -58,6 +58,7 @@ namespace BmCom
             this.toolsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.preferencesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
+            this.statusStripPorts = new System.Windows.Forms.StatusStrip();
             this.toolStripStatusLabelMode = new System.Windows.Forms.ToolStripStatusLabel();
             this.toolStripStatusLabelUdp = new System.Windows.Forms.ToolStripStatusLabel();
             this.toolStripStatusLabelFileSync = new System.Windows.Forms.ToolStripStatusLabel();
@@ -282,6 +283,14 @@ namespace BmCom
             this.statusStrip1.Size = new System.Drawing.Size(784, 22);
             this.statusStrip1.TabIndex = 4;
             // 
+            // statusStripPorts
+            // 
+            this.statusStripPorts.Location = new System.Drawing.Point(0, 517);
+            this.statusStripPorts.Name = "statusStripPorts";
+            this.statusStripPorts.Size = new System.Drawing.Size(784, 22);
+            this.statusStripPorts.SizingGrip = false;
+            this.statusStripPorts.TabIndex = 5;
+            // 
             // toolStripStatusLabelMode
             // 
             this.toolStripStatusLabelMode.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.Right;
@@ -358,6 +367,7 @@ namespace BmCom
             this.Controls.Add(this.tbText);
             this.Controls.Add(this.splitter1);
             this.Controls.Add(this.lvRecords);
+            this.Controls.Add(this.statusStripPorts);
             this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.menuStrip1);
             this.MainMenuStrip = this.menuStrip1;
@@ -406,6 +416,7 @@ namespace BmCom
         private System.Windows.Forms.ToolStripMenuItem toolsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem preferencesToolStripMenuItem;
         private System.Windows.Forms.StatusStrip statusStrip1;
+        private System.Windows.Forms.StatusStrip statusStripPorts;
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelMode;
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelUdp;
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelFileSync;

@@ -346,7 +346,7 @@ namespace BmCom
             {
                 label = new ToolStripStatusLabel();
                 label.BorderSides = ToolStripStatusLabelBorderSides.Right;
-                statusStrip1.Items.Insert(statusStrip1.Items.IndexOf(toolStripStatusLabelUdp), label);
+                statusStripPorts.Items.Add(label);
                 _PortLabels[comPort] = label;
             }
             label.Text = string.Format("{0}: {1} {2} {3} {4}", ModeText(_comMode), comPort, baudrate, CurrentCulture._Sentences.FormMain_ToolStrip_Baud, status);

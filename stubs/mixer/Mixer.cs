@@ -152,13 +152,6 @@ class Mixer
             byte sum = 0;
             for (int i = 0; i < len; i++) sum += body[i];
             if (sum == body[len]) return new Frame { Cmd = body[0], Data = body.Skip(1).Take(len - 1).ToArray() };
-            // BmCom's UDP ACK frame leaves the ACK byte out of the length: take that form too.
-            int c2 = body[len] == ACK ? ReadByte(until) : -1;
-            if (c2 == (byte)(sum + ACK))
-            {
-                Console.WriteLine("NOTE: ACK frame whose length leaves out the ACK byte");
-                return new Frame { Cmd = body[0], Data = body.Skip(1).ToArray() };
-            }
             Console.WriteLine("dropped a frame with a bad checksum");
         }
         return null;
