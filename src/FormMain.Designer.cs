@@ -243,8 +243,8 @@ namespace BmCom
             // stopFirmwareToolStripMenuItem
             // 
             this.stopFirmwareToolStripMenuItem.Name = "stopFirmwareToolStripMenuItem";
-            this.stopFirmwareToolStripMenuItem.Text = "Back to data collection";
-            this.stopFirmwareToolStripMenuItem.Click += new System.EventHandler(this.dataCollectionToolStripMenuItem_Click);
+            this.stopFirmwareToolStripMenuItem.Text = "Stop firmware server";
+            this.stopFirmwareToolStripMenuItem.Click += new System.EventHandler(this.stopFirmwareToolStripMenuItem_Click);
             // 
             // viewToolStripMenuItem
             // 

@@ -79,7 +79,7 @@ namespace BmCom
             upgradeFirmwareToolStripMenuItem.Text = CurrentCulture._Sentences.FormMain_Menu_Firmware_Upgrade;
             firmwareServerToolStripMenuItem.Text = CurrentCulture._Sentences.FormMain_Menu_Firmware_Server;
             firmwareServerForcedToolStripMenuItem.Text = CurrentCulture._Sentences.FormMain_Menu_Firmware_ServerForced;
-            stopFirmwareToolStripMenuItem.Text = CurrentCulture._Sentences.FormMain_Menu_DataCollection;
+            stopFirmwareToolStripMenuItem.Text = CurrentCulture._Sentences.FormMain_Menu_Firmware_Stop;
             viewToolStripMenuItem.Text = CurrentCulture._Sentences.FormMain_Menu_View;
             realTimeToolStripMenuItem.Text = CurrentCulture._Sentences.FormMain_Menu_View_RealTime;
             toolsToolStripMenuItem.Text = CurrentCulture._Sentences.FormMain_Menu_Tools;
@@ -302,12 +302,21 @@ namespace BmCom
         {
             BmComApp.Instance.FirmwarePath = Path.GetDirectoryName(zipPath);
 
-            if (!ChangeMode(ComMode.FirmwareServer, UserQuestion.AskIfOK, zipPath + (forceUpdate ? ";1" : ";0")))
+            // A running server is stopped first, so that it reads the new package.
+            if (!StopFirmware() || !ChangeMode(ComMode.FirmwareServer, UserQuestion.AskIfOK, zipPath + (forceUpdate ? ";1" : ";0")))
             {
                 return false;
             }
             ClearText();
             return true;
+        }
+
+        /// <summary>
+        /// Stops the firmware server: the firmware port goes back to being watched.
+        /// </summary>
+        public bool StopFirmware()
+        {
+            return ChangeMode(ComMode.MonitorFirmwarePort, UserQuestion.AskIfOK, null);
         }
 
         public void ShowRealTimeMonitor()
@@ -686,6 +695,11 @@ namespace BmCom
             {
                 StartFirmwareServer(path, sender == firmwareServerForcedToolStripMenuItem);
             }
+        }
+
+        private void stopFirmwareToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            StopFirmware();
         }
 
         private void realTimeToolStripMenuItem_Click(object sender, EventArgs e)

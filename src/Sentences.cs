@@ -234,6 +234,7 @@ namespace net.gartaren.BmCom
         public string FormMain_Menu_Firmware_Upgrade;
         public string FormMain_Menu_Firmware_Server;
         public string FormMain_Menu_Firmware_ServerForced;
+        public string FormMain_Menu_Firmware_Stop;
         public string FormMain_Menu_View;
         public string FormMain_Menu_View_RealTime;
         public string FormMain_Menu_Tools;

@@ -58,7 +58,9 @@ namespace BmCom.Tests
             {
                 foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.GetType().Name == "MessageBoxForm").ToList())
                 {
-                    MessageBoxes.Add(string.Join(" ", m.Controls.Cast<Control>().Select(c => c.Text)) + " " + m.Text);
+                    // Mono's message box keeps its text in a field, not in a control.
+                    var text = m.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                    MessageBoxes.Add((text == null ? "" : text.GetValue(m) + " ") + m.Text);
                     m.Close();
                 }
             };
@@ -117,7 +119,28 @@ namespace BmCom.Tests
         private readonly IDisposable _Line;
         private readonly List<byte> _Buf = new List<byte>();
 
-        public Mixer(int n)
+        private static readonly Dictionary<int, Mixer> _Lines = new Dictionary<int, Mixer>();
+
+        /// <summary>
+        /// The mixer's end of serial line n, opened once for the run (a blocked read on a pty
+        /// can't be called off, so a second reader would take the bytes); what is left from an
+        /// earlier test is dropped.
+        /// </summary>
+        public static Mixer Line(int n)
+        {
+            Mixer m;
+            if (!_Lines.TryGetValue(n, out m))
+            {
+                _Lines[n] = m = new Mixer(n);
+            }
+            App.Pump(() => false, 300);
+            byte b;
+            while (m._Rx.TryTake(out b)) { }
+            m._Buf.Clear();
+            return m;
+        }
+
+        private Mixer(int n)
         {
             var r = new FileStream(App.TtyDir + "/mixer" + n, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
             var w = new FileStream(App.TtyDir + "/mixer" + n, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1);

@@ -20,9 +20,8 @@ namespace BmCom.Tests
             FormMain f = App.Start();
             try
             {
-                using (Mixer m1 = new Mixer(1))
-                using (Mixer m2 = new Mixer(2))
                 {
+                    Mixer m1 = Mixer.Line(1), m2 = Mixer.Line(2);
                     App.Pump(() => false, 1500);
                     // BM330 'A': byte 142 is 'Ä' in Charset.txt.
                     byte[] a = App.Cat(App.Name("MIX330"), Encoding.ASCII.GetBytes("rec "), new byte[] { 142 }, Encoding.ASCII.GetBytes("\r\n"));
