@@ -58,9 +58,7 @@ namespace BmCom.Tests
             {
                 foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.GetType().Name == "MessageBoxForm").ToList())
                 {
-                    // Mono's message box keeps its text in a field, not in a control.
-                    var text = m.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-                    MessageBoxes.Add((text == null ? "" : text.GetValue(m) + " ") + m.Text);
+                    MessageBoxes.Add(MessageText(m) + " " + m.Text);
                     m.Close();
                 }
             };
@@ -68,6 +66,14 @@ namespace BmCom.Tests
             f.FormClosed += (o, e) => closer.Dispose();
             Pump(() => f._ComHandler != null);
             return f;
+        }
+
+        /// <summary>
+        /// Mono's message box keeps its text in a field, not in a control.
+        /// </summary>
+        public static string MessageText(Form m)
+        {
+            return (string)m.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(m);
         }
 
         public static void Stop(FormMain f)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -55,8 +54,7 @@ namespace BmCom.Tests
 
         /// <summary>
         /// Runs act, closing the message boxes it shows and returning their texts. Only for code
-        /// run without App.Start: under Mono, App.MessageBoxes gets the buttons and the title of a
-        /// box but not its text (Mono's MessageBoxForm draws it from a private field).
+        /// run without App.Start, whose closer would take the boxes first.
         /// </summary>
         private static List<string> Messages(Action act)
         {
@@ -67,7 +65,7 @@ namespace BmCom.Tests
                 {
                     foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.GetType().Name == "MessageBoxForm").ToList())
                     {
-                        texts.Add((string)m.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m));
+                        texts.Add(App.MessageText(m));
                         m.Close();
                     }
                 };
