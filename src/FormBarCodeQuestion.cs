@@ -506,7 +506,7 @@ namespace BmCom
                     MessageBox.Show(cbRepeatCount, CurrentCulture._Sentences.FormBarCodeQuestion_ValidateRepeat_1, CurrentCulture._Sentences.General_Note);
                     _Error =true;
                 }
-                else if (DataSetBm1.BarCodeQuestion.Where(m => m.RepeatCountRow.CfgId != "0").ToList().Count >= 2)
+                else if (DataSetBm1.BarCodeQuestion.Where(m => m != Question && m.RepeatCountRow.CfgId != "0").ToList().Count >= 2)
                 {
                     epRepeatCount.SetError(cbRepeatCount, CurrentCulture._Sentences.FormBarCodeQuestion_ValidateRepeat_2);
                     MessageBox.Show(CurrentCulture._Sentences.FormBarCodeQuestion_ValidateRepeat_2, CurrentCulture._Sentences.General_Note);

@@ -180,6 +180,42 @@ namespace BmCom.Tests
         }
 
         [Fact]
+        public void EditedRepeatedQuestionIsNotCountedAgainstTheRepeatLimit()
+        {
+            FormMain f = App.Start();
+            try
+            {
+                DataSetBm ds = new DataSetBm();
+                DSHandler dsh = new DSHandler(ds);
+                dsh.CreateDefaultTableContent(BloodMixer.BM550);
+                Assert.False(dsh.ParseConfig("#029922\"Q22\"!S1!\r\n#029923\"Q23\"!S2!\r\n#009924\"Q24\"\r\n", BloodMixer.BM550));
+                DataSetBm.BarCodeQuestionRow q22 = ds.BarCodeQuestion.Single(q => q.InformationCode == "22");
+                // Editing one of the two repeated questions is accepted.
+                using (FormBarCodeQuestion b = new FormBarCodeQuestion(ds, q22))
+                {
+                    b.Show();
+                    Find<TextBox>(b, "tbStopText").Text = "S9";
+                    Find<Button>(b, "btnOK").PerformClick();
+                    Assert.Equal(DialogResult.OK, b.DialogResult);
+                    Assert.Equal("S9", q22.StopText);
+                    Assert.Empty(App.MessageBoxes);
+                }
+                // A third repeated question is still refused.
+                DataSetBm.BarCodeQuestionRow q24 = ds.BarCodeQuestion.Single(q => q.InformationCode == "24");
+                using (FormBarCodeQuestion b = new FormBarCodeQuestion(ds, q24))
+                {
+                    b.Show();
+                    Find<ComboBox>(b, "cbRepeatCount").SelectedIndex = 1;
+                    Find<TextBox>(b, "tbStopText").Text = "S3";
+                    Find<Button>(b, "btnOK").PerformClick();
+                    Assert.True(ShownNote(1));
+                    Assert.Equal("0", q24.RepeatCountRow.CfgId);
+                }
+            }
+            finally { App.Stop(f); }
+        }
+
+        [Fact]
         public void ConfigurationIsSentLineByLineToBm550AndAtOnceToBm330()
         {
             FormMain f = App.Start();
