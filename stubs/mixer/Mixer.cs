@@ -349,8 +349,10 @@ class Mixer
             var offer = a.Data.Skip(1 + 4 * t).Take(4).ToArray();
             float ver = BitConverter.ToSingle(offer, 0);
             if (offer.All(x => x == 0)) { Console.WriteLine("{0}: no file offered", Types[t]); continue; }
-            if (offer.SequenceEqual(own[t])) { Console.WriteLine("{0}: already at {1:0.00}", Types[t], ver); continue; }
-            Console.WriteLine("{0}: updating to {1:0.00}{2}", Types[t], ver, offer.SequenceEqual(new byte[] { 10, 215, 35, 60 }) ? " (forced update)" : "");
+            bool forced = offer.SequenceEqual(new byte[] { 10, 215, 35, 60 });
+            // Only a newer version, or the forced offer, is taken.
+            if (!forced && ver <= BitConverter.ToSingle(own[t], 0)) { Console.WriteLine("{0}: offered {1:0.00}, already at {2:0.00}", Types[t], ver, BitConverter.ToSingle(own[t], 0)); continue; }
+            Console.WriteLine("{0}: updating to {1:0.00}{2}", Types[t], ver, forced ? " (forced update)" : "");
             var image = new List<byte>();
             for (int blk = 0; ; blk++)
             {
