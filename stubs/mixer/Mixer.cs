@@ -350,8 +350,9 @@ class Mixer
             float ver = BitConverter.ToSingle(offer, 0);
             if (offer.All(x => x == 0)) { Console.WriteLine("{0}: no file offered", Types[t]); continue; }
             bool forced = offer.SequenceEqual(new byte[] { 10, 215, 35, 60 });
+            float mine = BitConverter.ToSingle(own[t], 0);
             // Only a newer version, or the forced offer, is taken.
-            if (!forced && ver <= BitConverter.ToSingle(own[t], 0)) { Console.WriteLine("{0}: offered {1:0.00}, already at {2:0.00}", Types[t], ver, BitConverter.ToSingle(own[t], 0)); continue; }
+            if (!forced && ver <= mine) { Console.WriteLine("{0}: offered {1:0.00}, already at {2:0.00}", Types[t], ver, mine); continue; }
             Console.WriteLine("{0}: updating to {1:0.00}{2}", Types[t], ver, forced ? " (forced update)" : "");
             var image = new List<byte>();
             for (int blk = 0; ; blk++)
