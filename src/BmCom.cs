@@ -665,8 +665,8 @@ namespace BmCom
             /// <summary>
             /// Charset.txt is read as ISO-8859-1. Only lines of the form
             /// "#&lt;byte&gt;=&lt;char&gt;" count, for example "#200='X'" maps 200 to X. Anything
-            /// after ';' is a comment, and lines without '#' are ignored. An exception on any line
-            /// ends parsing for the rest of the file; entries already added are kept.
+            /// after ';' is a comment, and lines without '#' are ignored. A line that can't be read is
+            /// skipped; a failure to read the file ends parsing, and entries already added are kept.
             /// </summary>
             public CharSet()
             {
@@ -697,22 +697,26 @@ namespace BmCom
 
                             if (_SubStr.Length >= 2)
                             {
-                                // Convert.ToByte throws for text outside 0 to 255 or for
-                                // non-numbers, which stops the whole load.
-                                byte _tmpValue = Convert.ToByte(_SubStr[0].TrimEnd());
-                                // Quotes are stripped, so "'X'" and "X" are equivalent.
-                                // Convert.ToChar on a string throws unless exactly one character
-                                // remains.
-                                char _tmpCharacter = Convert.ToChar(_SubStr[1].Trim().Replace("'", null));
-
-                                // ignorirati ponavljanja
-                                if (_CharacterTranslations.Where(m => (m.Character == _tmpCharacter) || (m.Value == _tmpValue)).ToList().Count == 0)
+                                try
                                 {
-                                    // The first entry wins: a later line reusing either the byte
-                                    // or the character is dropped, so the table stays one-to-one
-                                    // in both directions.
-                                    _CharacterTranslations.Add(new CharacterTranslation(_tmpValue, _tmpCharacter));
+                                    // Convert.ToByte throws for text outside 0 to 255 or for
+                                    // non-numbers, which skips the line.
+                                    byte _tmpValue = Convert.ToByte(_SubStr[0].TrimEnd());
+                                    // Quotes are stripped, so "'X'" and "X" are equivalent.
+                                    // Convert.ToChar on a string throws unless exactly one character
+                                    // remains.
+                                    char _tmpCharacter = Convert.ToChar(_SubStr[1].Trim().Replace("'", null));
+
+                                    // ignorirati ponavljanja
+                                    if (_CharacterTranslations.Where(m => (m.Character == _tmpCharacter) || (m.Value == _tmpValue)).ToList().Count == 0)
+                                    {
+                                        // The first entry wins: a later line reusing either the byte
+                                        // or the character is dropped, so the table stays one-to-one
+                                        // in both directions.
+                                        _CharacterTranslations.Add(new CharacterTranslation(_tmpValue, _tmpCharacter));
+                                    }
                                 }
+                                catch { } // a line that can't be read is skipped; the lines after it still count
                             }
                         }
                     }

@@ -928,7 +928,7 @@ namespace BmCom
 
                 case decodeState.LengthLow:
                     _BmPacket.PacketLength += ReadByte;
-                    if ((_BmPacket.Command == (byte)BmCommand.Configuration && _BmPacket.PacketLength > 3) || (_BmPacket.Command != (byte)BmCommand.Configuration && _BmPacket.PacketLength > 1)) //different check for configuration command packet
+                    if (_BmPacket.PacketLength > 1) //the configuration command packet is checked once its command is read
                     {
                         _BmPacket.RawData = new byte[_BmPacket.PacketLength - 1];
                         _decodeState = decodeState.Cmd;
@@ -940,6 +940,11 @@ namespace BmCom
                     break;
 
                 case decodeState.Cmd:
+                    if (ReadByte == (byte)BmCommand.Configuration && _BmPacket.PacketLength <= 3) //different check for configuration command packet
+                    {
+                        _decodeState = decodeState.Soh;
+                        break;
+                    }
                     _BmPacket.Command = ReadByte;
                     // The checksum starts from the command byte and then adds every data byte,
                     // wrapping at 256 because crc is a byte.

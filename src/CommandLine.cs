@@ -1,6 +1,8 @@
+using System;
 using System.Diagnostics;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 
 namespace BmCom
 {
@@ -8,9 +10,9 @@ namespace BmCom
     {
         public void RunCommandLine(string command, string argument, bool useShell, ManualResetEvent m_EventStop)
         {
+            Process p = new Process();
             try
             {
-                Process p = new Process();
                 // In the shell branch the window is hidden and the call blocks until exit, without
                 // checking the stop event.
                 p.StartInfo.CreateNoWindow = true;
@@ -38,12 +40,13 @@ namespace BmCom
                     var stdout = p.StandardOutput;
                     var sb = new StringBuilder();
                     var c = new char[1];
+                    Task<int> read = null;
                     var stopWatch1 = new Stopwatch();
                     stopWatch1.Start();
                     while (p.HasExited == false)
                     {
                         // Checked once per loop with zero wait, so a stop request is seen between
-                        // character reads and kills the process.
+                        // character reads, or while a read waits, and kills the process.
                         if ((m_EventStop.WaitOne(0, true)))
                         {
                             p.Kill();
@@ -52,8 +55,11 @@ namespace BmCom
                         }
 
                         // Reads one character at a time so output can be forwarded before the
-                        // process writes a newline.
-                        if (stdout.Read(c, 0, 1) == 1)
+                        // process writes a newline. The read is waited for 10 ms at a time, so a
+                        // silent process doesn't keep the stop request from being seen.
+                        if (read == null) { read = stdout.ReadAsync(c, 0, 1); }
+                        if (!read.Wait(10)) { continue; }
+                        if (read.Result == 1)
                         {
                             sb.Append(c[0].ToString());
                             // Sends buffered output at most about every 400 ms rather than per
@@ -65,14 +71,22 @@ namespace BmCom
                                 sb.Clear();
                             }
                         }
+                        read = null;
                     }
+                    // A read still waiting when the process exited gives its character first.
+                    if (read != null && read.Result == 1) { sb.Append(c[0].ToString()); }
                     // Whatever the process wrote after exiting is still in the pipe, so ReadToEnd
                     // picks it up with the last partial buffer.
                     Program._mainForm.BeginInvoke(Program._mainForm.m_DelegateCommandLineFeedback , new object[] {sb.ToString() + stdout.ReadToEnd(), false});
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Program._mainForm.BeginInvoke(Program._mainForm.m_DelegateCommandLineFeedback, new object[] { command + ": " + ex.Message + "\r\n", false });
+            }
+            finally
+            {
+                p.Dispose();
             }
         }
     }

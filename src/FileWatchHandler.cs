@@ -4,6 +4,7 @@ using System.Timers;
 using System.Threading;
 using net.gartaren.BmCom;
 using System.IO;
+using System.Text.RegularExpressions;
 
 namespace BmCom
 {
@@ -34,12 +35,16 @@ namespace BmCom
             if (!isDisposed)
             {
                 // The timer is stopped during the scan so slow scans do not overlap. It restarts
-                // only if Stop was not called meanwhile.
+                // only if Stop was not called meanwhile; the lock keeps Stop from coming between
+                // the check and the restart.
                 _CheckFileTmr.Stop();
                 ScanDirectory();
-                if (!isDisposed)
+                lock (_CheckFileTmr)
                 {
-                    _CheckFileTmr.Start();
+                    if (!isDisposed)
+                    {
+                        _CheckFileTmr.Start();
+                    }
                 }
             }
         }
@@ -57,9 +62,12 @@ namespace BmCom
 
         public void Stop()
         {
-            isDisposed = true;
-            _CheckFileTmr.Stop();
-            _CheckFileTmr.Dispose();
+            lock (_CheckFileTmr)
+            {
+                isDisposed = true;
+                _CheckFileTmr.Stop();
+                _CheckFileTmr.Dispose();
+            }
         }
         
         private void ScanDirectory()
@@ -100,7 +108,14 @@ namespace BmCom
                     Files = Directory.GetFiles(SynchPath, "*" + sourceFileExtension);
                 }
                 catch 
-                { }
+                {
+                    // A missing or unreadable sync folder is shown as a failure, as a file's is.
+                    Program._mainForm.BeginInvoke(Program._mainForm.m_DelegateFileSynchStatus,
+                        string.Format("{0} \"{1}\"",
+                        net.gartaren.BmCom.CurrentCulture._Sentences.FormMain_ToolStrip_FileSync_Failed,
+                        SynchPath));
+                    _FileMoveStatus.errctr++;
+                }
                 if (Files.Length > 0)
                 {
                     foreach (string FilePath in Files)
@@ -137,9 +152,9 @@ namespace BmCom
         {
             try  
             {
-                // Replace swaps every occurrence of the source extension in the name, not only the
-                // suffix. DestPath must end with a separator.
-                string dstPath = DestPath + Path.GetFileName(srcPath).Replace(sourceFileExtension, destFileExtension);
+                // Every occurrence of the source extension in the name, in any case, is swapped,
+                // not only the suffix. DestPath must end with a separator.
+                string dstPath = DestPath + Regex.Replace(Path.GetFileName(srcPath), Regex.Escape(sourceFileExtension), m => destFileExtension, RegexOptions.IgnoreCase);
                 string FileContent = File.ReadAllText(srcPath, sourceFileEncoding);
                 // Appends to an existing log file instead of overwriting it. The source is deleted
                 // only after the append succeeds.

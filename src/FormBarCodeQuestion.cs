@@ -219,6 +219,7 @@ namespace BmCom
                     dgvAllAbsoluteValidators.Rows[dgvAllAbsoluteValidators.Rows.Count - 1].Selected = true;
                 }
             }
+            form.Dispose();
         }
 
         private void btnCreateRelative_Click(object sender, EventArgs e)
@@ -232,6 +233,7 @@ namespace BmCom
                     dgvAllRelativeValidators.Rows[dgvAllRelativeValidators.Rows.Count - 1].Selected = true;
                 }
             }
+            form.Dispose();
         }
 
         private void btnAddAbsoluteValidator_Click(object sender, EventArgs e)

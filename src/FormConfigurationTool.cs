@@ -144,6 +144,7 @@ namespace BmCom
             {
                 FormBarCodeQuestion frmBcQuestion = new FormBarCodeQuestion(this.dataSetBm1, ((DataRowView)this.dgvQuestions.SelectedRows[0].DataBoundItem).Row as DataSetBm.BarCodeQuestionRow);
                 frmBcQuestion.ShowDialog();
+                frmBcQuestion.Dispose();
             }
         }
 
@@ -188,6 +189,7 @@ namespace BmCom
             {
                 FormBarCodeQuestion frmBcQuestion = new FormBarCodeQuestion(this.dataSetBm1, null);
                 frmBcQuestion.ShowDialog();
+                frmBcQuestion.Dispose();
             }
             else
             {
@@ -288,6 +290,7 @@ namespace BmCom
             {
                 FormEBV frmBcQuestion = new FormEBV(this.dataSetBm1);
                 frmBcQuestion.ShowDialog();
+                frmBcQuestion.Dispose();
             }
             else
             {
@@ -373,6 +376,7 @@ namespace BmCom
                 this.tbMixerPassword.Text = frmPw.PasswordTranslated;
                 this.dataSetBm1.BioMixer.FirstOrDefault().MixerPassword = frmPw.Password;
             }
+            frmPw.Dispose();
         }
 
         private void cbEBV_CheckedChanged(object sender, EventArgs e)

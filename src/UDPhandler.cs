@@ -52,7 +52,7 @@ namespace BmCom
         public void udpListener()
         {
             int PORT_NUMBER = BmComApp.Instance.udpServerPortNumber;
-            Byte[] LeftOver = new Byte[] { };
+            Dictionary<string, Byte[]> LeftOver = new Dictionary<string, Byte[]>();
             UdpClient listener = null;
             IAsyncResult result = null;
             bool udpSuccess = false;
@@ -61,8 +61,8 @@ namespace BmCom
             // StopListen ends on IsAlive instead.
             if (GetLocalIPAddress() == null) { return; } //no network connection, exit
 
-            // Binding is retried every second with no limit, and the stop event is not checked
-            // until the bind succeeds.
+            // Binding is retried every second until it succeeds or the stop event is set; a
+            // client whose bind failed is closed.
             do
             {
                 try
@@ -76,9 +76,10 @@ namespace BmCom
                 }
                 catch (Exception)
                 {
+                    if (listener != null) { listener.Close(); }
                     System.Threading.Thread.Sleep(1000);
                 }
-            } while (udpSuccess == false);
+            } while (udpSuccess == false && !m_EventStopListenThread.WaitOne(0, true));
 
             while (udpSuccess && !m_EventStopListenThread.WaitOne(0, true))
             {
@@ -92,13 +93,13 @@ namespace BmCom
                         IPEndPoint groupEP = null;
                         Byte[] data = listener.EndReceive(result, ref groupEP);
                         result = null;				// remove result so it can be recreated in the next cycle
-                        
-                        //prepend left over data (if exists)
-                        if (LeftOver.Length != 0)
-                        {
-                            data = Enumerable.ToArray(Enumerable.Concat(LeftOver, data));
-                        }
                         string ipFrom = groupEP.Address.ToString();
+                        
+                        //prepend left over data of this sender (if exists)
+                        if (LeftOver.ContainsKey(ipFrom))
+                        {
+                            data = Enumerable.ToArray(Enumerable.Concat(LeftOver[ipFrom], data));
+                        }
 
                         // A frame is SOH, SOHINV, two length bytes, then PacketLength bytes (the
                         // command plus payload), then one checksum byte. So PacketLength + 5 bytes
@@ -114,7 +115,7 @@ namespace BmCom
                                 _Bmp.PacketLength += (UInt16)(data[3]);
                                 if (_Bmp.PacketLength == 0) { data = new Byte[] { }; break; } //invalid length (must include the command byte), discard data
                                 // Leaving the loop here keeps the partial frame in data, so it
-                                // becomes LeftOver and is prefixed to the next datagram.
+                                // becomes LeftOver and is prefixed to the sender's next datagram.
                                 if ((_Bmp.PacketLength + 5) > data.Length) { break; } //incomplete data, wait for next udp packet
                                 _Bmp.Command = data[4];
                                 _Bmp.crc = _Bmp.Command;
@@ -169,14 +170,16 @@ namespace BmCom
                                 data = new Byte[] { };
                             }
                         }
-                        LeftOver = data; // incomplete data so save it to be added to future packets
+                        LeftOver[ipFrom] = data; // incomplete data so save it to be added to this sender's future packets
                     }
                     else { System.Threading.Thread.Sleep(10); }
                 }
 
                 catch (Exception)
                 {
-                    // No exception ends the loop; only the stop event does.
+                    // No exception ends the loop; only the stop event does. A failed receive is
+                    // dropped, so the next cycle begins a new one.
+                    result = null;
                     System.Threading.Thread.Sleep(100);
                 }
 

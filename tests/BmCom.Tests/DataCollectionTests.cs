@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -64,6 +65,38 @@ namespace BmCom.Tests
                 Assert.Equal("550 rec ü\r\n550 rec ü\r\n", File.ReadAllText(App.Dir + "/logs/MIX550.bce", Encoding.UTF8));
             }
             finally { App.Stop(f); }
+        }
+
+        [System.Runtime.InteropServices.DllImport("libc")]
+        private static extern int readlink(string path, byte[] buf, int size);
+
+        [Fact]
+        public void UdpServerWaitingForABusyPortStopsAtOnceAndLeavesNoSockets()
+        {
+            int port = App.UdpPort + 1;
+            using (var busy = new System.Net.Sockets.UdpClient())
+            {
+                // Mono sets ReuseAddress on every new socket; without it the port is taken.
+                busy.Client.SetSocketOption(System.Net.Sockets.SocketOptionLevel.Socket, System.Net.Sockets.SocketOptionName.ReuseAddress, false);
+                busy.Client.Bind(new System.Net.IPEndPoint(System.Net.IPAddress.Any, port));
+                // The port is freed after 12 s; the server must not wait for that to stop.
+                var free = new System.Threading.Timer(o => busy.Close(), null, 12000, System.Threading.Timeout.Infinite);
+                FormMain f = App.Start(s => s.udpServerPortNumber = port);
+                try
+                {
+                    var link = new byte[64];
+                    Func<int> sockets = () => Directory.GetFileSystemEntries("/proc/self/fd")
+                        .Count(d => { int n = readlink(d, link, link.Length); return n > 0 && Encoding.ASCII.GetString(link, 0, n).StartsWith("socket:"); });
+                    App.Pump(() => false, 1500);
+                    int before = sockets();
+                    App.Pump(() => false, 4000);
+                    Assert.True(sockets() - before <= 1, (sockets() - before) + " sockets more");
+                    var watch = System.Diagnostics.Stopwatch.StartNew();
+                    f._udphandler.StopListen();
+                    Assert.True(watch.ElapsedMilliseconds < 3000, watch.ElapsedMilliseconds + " ms");
+                }
+                finally { App.Stop(f); free.Dispose(); }
+            }
         }
     }
 }

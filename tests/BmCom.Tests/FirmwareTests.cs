@@ -176,5 +176,30 @@ namespace BmCom.Tests
             }
             finally { App.Stop(f); }
         }
+
+        [Fact]
+        public void StopEndsAnUpgradeWhileTheProgrammerIsSilent()
+        {
+            string avrosp = Program.AVROSPPath;
+            FormMain f = App.Start();
+            try
+            {
+                // A programmer that writes a line, then works without a word for 20 s.
+                Program.AVROSPPath = App.Dir;
+                File.WriteAllText(App.Dir + "/AVROSP.exe", "#!/bin/sh\necho Erasing chip\nexec sleep 20\n");
+                System.Diagnostics.Process.Start("chmod", "+x " + App.Dir + "/AVROSP.exe").WaitForExit();
+                File.WriteAllText(App.Dir + "/fw.hex", ":00000001FF\r\n");
+                Assert.True(f.UpgradeFirmware(App.Dir + "/fw.hex"));
+                App.Pump(() => false, 2000);
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                Assert.True(f.StopFirmware());
+                Assert.True(watch.ElapsedMilliseconds < 5000, watch.ElapsedMilliseconds + " ms");
+            }
+            finally
+            {
+                Program.AVROSPPath = avrosp;
+                App.Stop(f);
+            }
+        }
     }
 }
