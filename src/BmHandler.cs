@@ -63,7 +63,6 @@ namespace BmCom
             m_EventListenThreadStopped = new ManualResetEvent(false);
 
             _comMode = comMode;
-            BmComApp _bmComApp = BmComApp.Instance;
             Parity parity = System.IO.Ports.Parity.None;
 
 
@@ -545,7 +544,6 @@ namespace BmCom
             bool isConnectionError = false;
             bool isForceUpdate = false;
             _decodeState = decodeState.Soh;
-            BmPacket _myBmPacket = new BmPacket();
             StringBuilder _packetStringBuilder = new StringBuilder();
             CharSetHandler.CharSet _charSet = CharSetHandler.Instance;
 
@@ -723,7 +721,6 @@ namespace BmCom
                                 {
                                     _Bmp._BloodMixer = BloodMixer.BM330;
 
-                                    _charSet = CharSetHandler.Instance;
                                     // The first 8 bytes are the sender name; the rest is the
                                     // record text.
                                     _Bmp.SenderName = _charSet.BytesToString(_Bmp.RawData, 0, 8);
@@ -894,8 +891,6 @@ namespace BmCom
         /// </summary>
         BmPacket ProtocolParser(byte ReadByte)
         {
-            CharSetHandler.CharSet cs = CharSetHandler.Instance;
-
             switch (_decodeState)
             {
                 case decodeState.Soh:
@@ -1300,7 +1295,7 @@ namespace BmCom
             // If no requested type had a local file, nothing is sent back.
             if (validCount > 0)
             {
-                SendPacket((byte)STSChars.OK, _data.data, _dataPosCount);
+                SendPacket(STSChars.OK, _data.data, _dataPosCount);
             }
         }
 
@@ -1314,14 +1309,14 @@ namespace BmCom
             if (_firmwareFile == null)
             {
                 Program._mainForm.BeginInvoke(Program._mainForm.m_DelegateCommandLineFeedback, string.Format("Rejected {0}, block {1} (no such file)\r\n", type.ToString(), block.ToString()), false);
-                SendPacket((byte)STSChars.Fail, new byte[1] { (byte)(0) }, 1);
+                SendPacket(STSChars.Fail, new byte[1] { 0 }, 1);
                 return;
             }
             ByteData _data = _firmwareFile.getBlock(type,block);
             if (_data != null)
             {
                 Program._mainForm.BeginInvoke(Program._mainForm.m_DelegateCommandLineFeedback, string.Format("Sending {0}, block {1}\r\n", type.ToString(), block.ToString()), false);
-                SendPacket((byte)STSChars.OK, _data.data, (int) _data.count);
+                SendPacket(STSChars.OK, _data.data, (int) _data.count);
             }
         }
 

@@ -112,7 +112,7 @@ namespace BmCom
                                 BmPacket _Bmp = new BmPacket();
                                 _Bmp._BloodMixer = BloodMixer.BM550;
                                 _Bmp.PacketLength = (UInt16)(data[2] << 8);
-                                _Bmp.PacketLength += (UInt16)(data[3]);
+                                _Bmp.PacketLength += data[3];
                                 if (_Bmp.PacketLength == 0) { data = new Byte[] { }; break; } //invalid length (must include the command byte), discard data
                                 // Leaving the loop here keeps the partial frame in data, so it
                                 // becomes LeftOver and is prefixed to the sender's next datagram.
@@ -131,7 +131,7 @@ namespace BmCom
                                 {
                                     switch (_Bmp.Command)
                                     {
-                                        case 70:
+                                        case (byte)BmCommand.DonationRecord550:
                                             if (packetDecoder.decodeDataCollectionFromBM550(_Bmp))
                                             {
                                                 // ReceivedPackets holds only the last logged packet
@@ -150,7 +150,7 @@ namespace BmCom
                                             }
 
                                             break;
-                                        case 71:
+                                        case (byte)BmCommand.UpdateRealTimeStatus550:
                                             RealTimeStatus _RealTimeStatus = packetDecoder.decodeRealTimeDataFromBM550(_Bmp);
                                             if (_RealTimeStatus != null)
                                             {

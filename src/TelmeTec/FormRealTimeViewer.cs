@@ -161,7 +161,7 @@ namespace TelmeTec
 			{
 				// The percentage is volCtr over setCtr times 100, e.g. 450 of 500 gives 90. The
 				// cast truncates, so 499 of 500 shows 99.
-				Val=(int)(((double)_RealTimeStatus.volCtr/(double)_RealTimeStatus.setCtr)*100);
+				Val=(int)(((double)_RealTimeStatus.volCtr/_RealTimeStatus.setCtr)*100);
 			}
 			// Overfilling past the target or a negative volume would put Value outside the
 			// ProgressBar's default range of 0 to 100, and the setter would throw.
