@@ -216,7 +216,7 @@ class Mixer
         return t.EndsWith("\n") ? t : t + "\r\n";
     }
 
-    // ---- jobs ----
+    // ---- commands ----
     static int Record()
     {
         string type = Get("type", "F");

@@ -12,9 +12,8 @@ using Xunit;
 namespace BmCom.Tests
 {
     /// <summary>
-    /// Start and settings (jobs 1, 13), Preferences (12), files (14), file sync (11) and the
-    /// language (15). BmComApp's settings, CurrentCulture and Program.CultureNew are static:
-    /// every test puts them back in finally.
+    /// Start and settings, Preferences, files, file sync and the language. BmComApp's settings,
+    /// CurrentCulture and Program.CultureNew are static: every test puts them back in finally.
     /// </summary>
     [Collection("App")]
     public class SettingsTests
