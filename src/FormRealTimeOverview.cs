@@ -142,11 +142,11 @@ namespace BmCom
 				}
 				foreach (Point p in _StoredPlaces.Values)
 				{
-					if (!free)
+					if (r.IntersectsWith(new Rectangle(p, size)))
 					{
+						free = false;
 						break;
 					}
-					free = !r.IntersectsWith(new Rectangle(p, size));
 				}
 				if (free)
 				{
@@ -168,7 +168,7 @@ namespace BmCom
 		{
 			// A closed viewer's place is dropped; it is not stored again.
 			FormRealTimeViewer viewer = (FormRealTimeViewer)sender;
-			string identity = (viewer.MixerIdentity == null) ? "" : viewer.MixerIdentity;
+			string identity = viewer.MixerIdentity;
 			FormRealTimeViewer current;
 			if (_Viewers.TryGetValue(identity, out current) && (current == viewer))
 			{
