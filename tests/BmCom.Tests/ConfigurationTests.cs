@@ -77,7 +77,6 @@ namespace BmCom.Tests
                     "#029912\"Height\";%01,&01\r\n";
                 DataSetBm ds = new DataSetBm();
                 DSHandler dsh = new DSHandler(ds);
-                dsh.CreateDefaultTableContent(BloodMixer.BM330_1);
                 Assert.False(dsh.ParseConfig(conf, BloodMixer.BM330_1));
                 Assert.Equal(15, ds.RelativeValidator.Single().StartIndex);
                 Assert.Equal(conf, dsh.BuildConfig());
@@ -187,7 +186,6 @@ namespace BmCom.Tests
             {
                 DataSetBm ds = new DataSetBm();
                 DSHandler dsh = new DSHandler(ds);
-                dsh.CreateDefaultTableContent(BloodMixer.BM550);
                 Assert.False(dsh.ParseConfig("#029922\"Q22\"!S1!\r\n#029923\"Q23\"!S2!\r\n#009924\"Q24\"\r\n", BloodMixer.BM550));
                 DataSetBm.BarCodeQuestionRow q22 = ds.BarCodeQuestion.Single(q => q.InformationCode == "22");
                 // Editing one of the two repeated questions is accepted.
